@@ -27,11 +27,426 @@ namespace OpenWorldInteriors
         public OpenWorldInteriors()
         {
             Path = new FileInfo("scripts\\OpenWorldInteriors.ini").FullName;
+            soundPlayer = new SoundPlayer();
             this.Tick += onTick;
             this.Aborted += OnShutdown;
         }
         void OnShutdown(object sender, EventArgs e)
         {
+            foreach (Blip b in objblips2)
+            {
+                if (blipexist(b))
+                {
+                    b.Remove();
+                }
+            }
+            clearall();
+        }
+
+        void onTick(object sender, EventArgs e)
+        {
+            if (m == 0)
+            {
+                l2 = true;
+                spawnblip(entrances[0], "Burger Shot", 106, BlipColor.White, true, false, true, objblips2);
+                spawnblip(entrances[1], "Subway", 513, BlipColor.White, true, false, true, objblips2);
+                spawnblip(entrances[2], "Bar", 93, BlipColor.White, true, false, true, objblips2);
+                spawnblip(entrances[3], "Laundromat", 500, BlipColor.White, true, false, true, objblips2);
+                spawnblip(entrances[4], "Diner", 52, BlipColor.White, true, false, true, objblips2);
+                spawnblip(entrances[5], "Restaurant", 52, BlipColor.White, true, false, true, objblips2);
+                spawnblip(entrances[6], "Hospital", 61, BlipColor.White, true, false, true, objblips2);
+                spawnblip(entrances[7], "Bahama Mamas", 93, BlipColor.White, true, false, true, objblips2);
+                spawnblip(entrances[8], "Gym", 311, BlipColor.White, true, false, true, objblips2);
+                l2 = false;
+                m = 1;
+            }
+            else if (m == 1)
+            {
+                gateshotcount3 = 20;
+                brgr(entrances[0], 310f);
+                subw(entrances[1], 160f);
+                bar(entrances[2], 240f);
+                lau(entrances[3], 90f);
+                dinr(entrances[4], 150f);
+                rest(entrances[5], 150f);
+                hos(entrances[6], 70f);
+                bah(entrances[7], 30f);
+                gy(entrances[8], 215f);
+            }
+            else if (m == -2)
+            {
+                fade(false, 500);
+                Script.Wait(500);
+                m = 2;
+            }
+            else if (m == 2)
+            {
+                saveOutfit(Game.Player.Character);
+                Vector3 counter = RandomCounterSpot();
+                spawnpedtolist(gateshotcount3 == 70 ? RandomMedicModel() : gateshotcount3 == 90 ? RandomGymPedModel() : gateshotcount3 == 30 || gateshotcount3 == 80 ? RandomBartenderModel() : RandomClerkModel(), counter, outhed2, true, false, WeaponHash.Unarmed, false);
+                tellerped = tped;
+                blockflee();
+                Vector3 front = tellerped.ForwardVector;
+                Vector3 side = tellerped.RightVector;
+                inpos = counter + front * 3f;
+                Game.Player.Character.Position = inpos;
+                Game.Player.Character.Heading = outhed2 + 180f;
+                rap = gateshotcount3 == 30 || gateshotcount3 == 80;
+                for (int i = 0; i < 3; i++)
+                {
+                    Vector3 spot = inpos + side * (2f + i * 1.5f);
+                    spawnpedtolist(gateshotcount3 == 20 ? RandomPedModel() : gateshotcount3 == 90 ? RandomGymPedModel() : rap || gateshotcount3 == 60 ? rndmp() : RandomLocalModel(), spot, outhed2 + 90f, !rap, false, WeaponHash.Unarmed, false);
+                    if (gateshotcount3 == 10)
+                    {
+                        bad = true;
+                        spawnpedtolist(RandomGangModel(), spot + front * 1.5f, outhed2 + 90f, true, true, RandomGangWeapon(), true);
+                        intpeds.Add(tped);
+                        bad = false;
+                    }
+                    if (gateshotcount3 == 90)
+                    {
+                        spawnproptolistrdr(RandomBarbellModel(), spot + front * 1.5f, new Vector3(0f, 0f, outhed2), true, true, proplist3);
+                    }
+                }
+                rap = false;
+                if (gateshotcount3 == 40)
+                {
+                    eqbag(true);
+                    Vector3 back = counter - front * 4f;
+                    bad = true;
+                    for (int i = 0; i < 3; i++)
+                    {
+                        spawnpedtolist(i < 2 ? RandomGangModel2() : RandomBossModel(), back - front * (2f * i), outhed2 - 90f, true, true, RandomGangWeapon2(), true);
+                        setseeingrange(tped);
+                        intpeds.Add(tped);
+                    }
+                    bad = false;
+                    dpl.Clear();
+                    dl.Clear();
+                    tplist.Clear();
+                    for (int i = 0; i < 4; i++)
+                    {
+                        spawnproptolistrdr("prop_washer_02", back - front * (2f * i) + side * 4f, new Vector3(0f, 0f, outhed2 + 90f), true, true, dpl);
+                        spawnproptolistrdr("prop_anim_cash_pile_01", dpl[i].Position + new Vector3(0f, 0f, 0.5f), dpl[i].Rotation, true, false, tplist);
+                        dl.Add(-1);
+                    }
+                    spawnproptolistrdr("h4_prop_h4_table_isl_01a", back - front * 2f - side * 4f, new Vector3(0f, 0f, outhed2), true, true, proplist3);
+                    spawnproptolistrdr("h4_prop_h4_cash_stack_01a", temproprdr.Position + new Vector3(0f, 0f, 0.9f), temproprdr.Rotation, true, false, proplist3);
+                    cashprop1 = temproprdr;
+                    spawnproptolistrdr("hei_prop_hei_cash_trolly_01", back - front * 5f - side * 4f, new Vector3(0f, 0f, outhed2), true, true, proplist3);
+                    vlp1 = temproprdr;
+                    spawnproptolistrdr("hei_prop_heist_sec_door", back - front * 8f, new Vector3(0f, 0f, outhed2), true, true, proplist3);
+                    vdoor = temproprdr;
+                    spawnproptolistrdr("hei_prop_hei_securitypanel", back - front * 8f + side * 1.5f, new Vector3(0f, 0f, outhed2), true, true, proplist3);
+                    key1 = temproprdr;
+                    isdepolist = true;
+                    for (int i = 0; i < 3; i++)
+                    {
+                        spawnproptolistrdr("ch_prop_ch_sec_cabinet_01a", back - front * 10f + side * (2f * i - 2f), new Vector3(0f, 0f, outhed2), true, true, proplist3);
+                    }
+                    isdepolist = false;
+                    bhacked = false;
+                    camalerted = false;
+                }
+                cowone = true;
+                atime = 0;
+                btime = 0;
+                totalchecker = Game.Player.Money;
+                fade(true, 500);
+                m = gateshotcount3;
+            }
+            else if (m >= 10 && m <= 90)
+            {
+                World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(inpos.X, inpos.Y, inpos.Z - 1.0f), new Vector3(0f, 0f, 0f),
+                    new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
+                bool looting = dgame != -1 || cashtablelooting1index2 != -1 || tl1i != -1 || dbai != -1;
+                if (cowone && Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING_AT_ENTITY, Game.Player, tellerped))
+                {
+                    tellerped.Task.HandsUp(-1);
+                    cowone = false;
+                    atime = Game.GameTime + 3000;
+                }
+                if (atime > 0 && Game.GameTime > atime)
+                {
+                    atime = 0;
+                    GiveRobberyMoney();
+                    Game.Player.WantedLevel = 2;
+                    btime = Game.GameTime + 5000;
+                }
+                if (btime > 0 && Game.GameTime > btime)
+                {
+                    btime = 0;
+                    for (int i = 0; i < 2; i++)
+                    {
+                        spawnpedtolist("s_m_y_cop_01", inpos + tellerped.ForwardVector * 2f + tellerped.RightVector * i, outhed2, false, true, WeaponHash.Pistol, true, r: false);
+                        tped.Task.FightAgainst(Game.Player.Character);
+                    }
+                }
+                if (m == 40)
+                {
+                    if (!camalerted && (looting || Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING, Game.Player)))
+                    {
+                        foreach (Ped p in intpeds)
+                        {
+                            camalerted = camalerted || PedVisionCone(p, Game.Player.Character);
+                        }
+                        foreach (Ped p in intpeds)
+                        {
+                            if (camalerted)
+                            {
+                                p.Task.FightAgainst(Game.Player.Character);
+                            }
+                        }
+                    }
+                    if (hacking)
+                    {
+                        Backroundcayohacking("fingerprint_hacking_minigame", "background");
+                        bigprint("fingerprint_hacking_minigame", "fingerprint_hacking_minigame_fingerprints_01");
+                        int row = (int)Math.Round((spriteYselect - 0.358f) / 0.07f);
+                        cayobar1("fingerprint_hacking_minigame", cayos1, row == 0 ? cayogreen : Color.White);
+                        cayobar2("fingerprint_hacking_minigame", cayos2, row == 1 ? cayogreen : Color.White);
+                        cayobar3("fingerprint_hacking_minigame", cayos3, row == 2 ? cayogreen : Color.White);
+                        cayobar4("fingerprint_hacking_minigame", cayos4, row == 3 ? cayogreen : Color.White);
+                        cayobar5("fingerprint_hacking_minigame", cayos5, row == 4 ? cayogreen : Color.White);
+                        cayobar6("fingerprint_hacking_minigame", cayos6, row == 5 ? cayogreen : Color.White);
+                        cayobar7("fingerprint_hacking_minigame", cayos7, row == 6 ? cayogreen : Color.White);
+                        cayobar8("fingerprint_hacking_minigame", cayos8, row == 7 ? cayogreen : Color.White);
+                        if (Game.IsControlJustPressed(2, GTA.Control.FrontendUp) && spriteYselect > 0.36f)
+                        {
+                            spriteYselect -= 0.07f;
+                        }
+                        if (Game.IsControlJustPressed(2, GTA.Control.FrontendDown) && spriteYselect < 0.84f)
+                        {
+                            spriteYselect += 0.07f;
+                        }
+                        int turn = Game.IsControlJustPressed(2, GTA.Control.FrontendLeft) ? 7 : Game.IsControlJustPressed(2, GTA.Control.FrontendRight) ? 1 : 0;
+                        if (turn > 0)
+                        {
+                            if (row == 0) { hackone = (hackone + turn) % 8; }
+                            if (row == 1) { hacktwo = (hacktwo + turn) % 8; }
+                            if (row == 2) { hackthree = (hackthree + turn) % 8; }
+                            if (row == 3) { hackfour = (hackfour + turn) % 8; }
+                            if (row == 4) { hackfive = (hackfive + turn) % 8; }
+                            if (row == 5) { hacksix = (hacksix + turn) % 8; }
+                            if (row == 6) { hackseven = (hackseven + turn) % 8; }
+                            if (row == 7) { hackeight = (hackeight + turn) % 8; }
+                            selectingthingstuff();
+                        }
+                        if (hackone == 0 && hacktwo == 1 && hackthree == 2 && hackfour == 3 && hackfive == 4 && hacksix == 5 && hackseven == 6 && hackeight == 7)
+                        {
+                            bhacked = true;
+                            vdoor.Delete();
+                            playsfx("hacked");
+                            defaultshi();
+                            hacking = false;
+                        }
+                        if (Game.IsControlJustPressed(2, GTA.Control.FrontendCancel))
+                        {
+                            defaultshi();
+                            hacking = false;
+                        }
+                    }
+                    else if (!looting)
+                    {
+                        for (int i = 0; i < dpl.Count; i++)
+                        {
+                            if (propexist(tplist[i]))
+                            {
+                                dryerint(tplist[i], dpl[i].Position + dpl[i].ForwardVector, i);
+                            }
+                        }
+                        if (propexist(cashprop1) && Game.Player.Character.Position.DistanceTo(cashprop1.Position) < 1.6f)
+                        {
+                            Displayexit("Press ~INPUT_CONTEXT~ to loot the cash table.");
+                            if (Game.IsControlJustPressed(2, GTA.Control.Context))
+                            {
+                                lootstart();
+                                createtablelootingscene(cashprop1, cashb, "Cash");
+                                loottpos = cashprop1.Position;
+                                sarot = cashprop1.Rotation;
+                                playergrabcasht1 = lootscene(loottpos, sarot, cashorgoldanimtable21, "enter", "enter_bag", null, null);
+                            }
+                        }
+                        if (propexist(vlp1) && Game.Player.Character.Position.DistanceTo(vlp1.Position) < 1.6f)
+                        {
+                            Displayexit("Press ~INPUT_CONTEXT~ to loot the cash trolley.");
+                            if (Game.IsControlJustPressed(2, GTA.Control.Context))
+                            {
+                                lootstart();
+                                createtrollylootingscene(vlp1, vl1b, "Cash", 0);
+                                sarot = vlp1.Rotation;
+                                playergrabcashREALtrollyt1 = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "intro", "bag_intro", null, null);
+                            }
+                        }
+                        if (!bhacked && Game.Player.Character.Position.DistanceTo(key1.Position) < 1.6f)
+                        {
+                            Displayexit("Press ~INPUT_CONTEXT~ to hack the fingerprint lock.");
+                            hacking = Game.IsControlJustPressed(2, GTA.Control.Context);
+                        }
+                        foreach (Prop box in depolist)
+                        {
+                            if (bhacked && Game.Player.Character.Position.DistanceTo(box.Position) < 1.6f)
+                            {
+                                Displayexit("Press ~INPUT_CONTEXT~ to drill the lockbox.");
+                                if (Game.IsControlJustPressed(2, GTA.Control.Context))
+                                {
+                                    lootstart();
+                                    createdepositscene(box, depoblip, "pattern_03", depolist.IndexOf(box) + 1);
+                                    spawnproptolistrdr("ch_prop_vault_drill_01a", box.Position, box.Rotation, true, false, proplist3);
+                                    drillproploq = temproprdr;
+                                    timerindexanim2 = lootscene(box.Position, box.Rotation, drillanimdict(), "enter", "bag_enter", drillproploq, "drill_enter");
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    if (dgame != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playerexittrollycasht2) > 0.99f)
+                    {
+                        dgame++;
+                        if (dgame == 1)
+                        {
+                            playerexittrollycasht2 = lootscene(dpl[dnum].Position, dpl[dnum].Rotation, "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", "grab", "grab_bag", dprop, "grab_dryermoney");
+                        }
+                        if (dgame == 2)
+                        {
+                            dprop.Delete();
+                            playerexittrollycasht2 = lootscene(dpl[dnum].Position, dpl[dnum].Rotation, "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", "exit", "exit_bag", dpl[dnum], "exit_dryer");
+                        }
+                        dl[dnum] = playerexittrollycasht2;
+                        if (dgame == 3)
+                        {
+                            endloot();
+                            dgame = -1;
+                        }
+                    }
+                    if (cashtablelooting1index2 == 31)
+                    {
+                        float phase = Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playergrabcasht1);
+                        if (phase >= tablerangefloat2 && propexist(cashprop2))
+                        {
+                            cashprop2.Delete();
+                        }
+                        if (phase >= bagrangefloat2 && !cashnuts)
+                        {
+                            cashnuts = true;
+                            Function.Call(Hash.PLAY_SOUND_FRONTEND, -1, "PICK_UP", "HUD_FRONTEND_DEFAULT_SOUNDSET", 1);
+                        }
+                    }
+                    if (cashtablelooting1index2 != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playergrabcasht1) > 0.99f)
+                    {
+                        cashtablelooting1index2++;
+                        if (cashtablelooting1index2 == 31)
+                        {
+                            playergrabcasht1 = lootscene(loottpos, sarot, cashorgoldanimtable21, "grab", "grab_bag", cashprop2, cashorgoldanimtable22);
+                        }
+                        if (cashtablelooting1index2 == 32)
+                        {
+                            playergrabcasht1 = lootscene(loottpos, sarot, cashorgoldanimtable21, "exit", "exit_bag", null, null);
+                        }
+                        if (cashtablelooting1index2 == 33)
+                        {
+                            endloot();
+                            cashtablelooting1index2 = -1;
+                        }
+                    }
+                    if (tl1i != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playergrabcashREALtrollyt1) > 0.99f)
+                    {
+                        tl1i++;
+                        if (tl1i == 21)
+                        {
+                            playergrabcashREALtrollyt1 = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "grab", "bag_grab", vaultt1prop, "cart_cash_dissapear");
+                        }
+                        if (tl1i == 22)
+                        {
+                            vaultt1prop.Delete();
+                            spawnproptolistrdr("hei_prop_hei_cash_trolly_03", loottpos, sarot, true, true, proplist3);
+                            playergrabcashREALtrollyt1 = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "exit", "bag_exit", null, null);
+                        }
+                        if (tl1i == 23)
+                        {
+                            endloot();
+                            tl1i = -1;
+                        }
+                    }
+                    if (dbai != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, timerindexanim2) > 0.99f)
+                    {
+                        dbai++;
+                        if (dbai == 11)
+                        {
+                            timerindexanim2 = lootscene(depobocprop2.Position, depobocprop2.Rotation, drillanimdict(), "action", "bag_action", drillproploq, "drill_action");
+                            grindsoundint = Function.Call<int>(Hash.GET_SOUND_ID);
+                            Function.Call(Hash.PLAY_SOUND_FROM_ENTITY, grindsoundint, "Drill", drillproploq, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
+                        }
+                        if (dbai == 12)
+                        {
+                            Function.Call(Hash.STOP_SOUND, grindsoundint);
+                            Function.Call(Hash.RELEASE_SOUND_ID, grindsoundint);
+                            timerindexanim2 = lootscene(depobocprop2.Position, depobocprop2.Rotation, drillanimdict(), "exit", "bag_exit", drillproploq, "drill_exit");
+                        }
+                        if (dbai == 13)
+                        {
+                            drillproploq.Delete();
+                            depolist.Remove(depobocprop2);
+                            endloot();
+                            dbai = -1;
+                        }
+                    }
+                }
+                takeint = Game.Player.Money - totalchecker;
+                if (takeint > 0)
+                {
+                    TakeDrawSpriteCustom();
+                    cashmenu = new UIText("TAKE $" + takeint, new Point(980, 684), 0.5f);
+                    cashmenu.Draw();
+                }
+                if (!looting && !hacking && Game.Player.Character.Position.DistanceTo(inpos) < 1.6)
+                {
+                    Displayexit("Press ~INPUT_CONTEXT~ to leave.");
+                    if (Game.IsControlJustPressed(2, GTA.Control.Context))
+                    {
+                        fade(false, 500);
+                        Script.Wait(500);
+                        clearall();
+                        setOutfit(Game.Player.Character);
+                        Game.Player.Character.Position = outpos;
+                        Game.Player.Character.Heading = outhed1;
+                        fade(true, 500);
+                    }
+                }
+            }
+        }
+
+        private void lootstart()
+        {
+            spawnproptolistrdr("h4_p_h4_m_bag_var22_arm_s", Game.Player.Character.Position, Game.Player.Character.Rotation, true, false, proplist3);
+            bagprop = temproprdr;
+            eqbag(false);
+        }
+
+        private int lootscene(Vector3 pos, Vector3 rot, string dict, string anim, string baganim, Entity prop, string propanim)
+        {
+            int scene = Function.Call<int>(Hash.CREATE_SYNCHRONIZED_SCENE, pos.X, pos.Y, pos.Z, 0f, 0f, rot.Z, 2);
+            Function.Call(Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, scene, dict, anim, 1f, -1f, 3341, 16, 1148846080, 0);
+            Function.Call(Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, bagprop, scene, baganim, dict, 1f, -1f, 0, 1148846080);
+            if (prop != null)
+            {
+                Function.Call(Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, prop, scene, propanim, dict, 1f, -1f, 0, 1148846080);
+            }
+            return scene;
+        }
+
+        private string drillanimdict()
+        {
+            return "anim_heist@hs3f@ig10_lockbox_drill@" + drillpatern + "@lockbox_0" + dindexphasenum + "@male@";
+        }
+
+        private void endloot()
+        {
+            bagprop.Delete();
+            eqbag(true);
+            Game.Player.Character.Task.ClearAll();
+            GiveRobberyMoney();
+            lootcam = false;
         }
 
         public string Read(string Key, string Section = null)
@@ -378,6 +793,20 @@ namespace OpenWorldInteriors
         int i2 = 0;
 
         System.Media.SoundPlayer soundPlayer;
+        Vector3 inpos;
+        bool hacking = false;
+        Vector3[] entrances =
+        {
+            new Vector3(-1183.1f, -884.2f, 13.8f),
+            new Vector3(-215.6f, -1030.6f, 30.1f),
+            new Vector3(1991.9f, 3054.2f, 47.2f),
+            new Vector3(-663.0f, -858.0f, 24.4f),
+            new Vector3(1588.9f, 6448.7f, 25.3f),
+            new Vector3(-1837.5f, -1186.5f, 14.3f),
+            new Vector3(298.6f, -584.5f, 43.3f),
+            new Vector3(-1388.4f, -586.6f, 30.2f),
+            new Vector3(-1200.8f, -1570.4f, 4.6f)
+        };
 
         string arole = "Crowd Control";
 

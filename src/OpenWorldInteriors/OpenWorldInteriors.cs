@@ -192,13 +192,13 @@ namespace OpenWorldInteriors
             Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST/HEIST_FLEECA_DRILL", 1);
             demoncoren = 0;
             Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_01@male@");
-            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_03@lockbox_02@male@");
-            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_03@lockbox_03@male@");
+            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_02@male@");
+            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_03@male@");
             Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_02@lockbox_01@male@");
-            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_02@lockbox_02@male@");
-            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_02@lockbox_03@male@");
-            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_02@lockbox_04@male@");
-            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_03@lockbox_04@male@");
+            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_02@lockbox_02@male@");
+            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_02@lockbox_03@male@");
+            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_02@lockbox_04@male@");
+            Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_04@male@");
             Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "casino_heist_finale_general_01", 0, -1);
             dbai = 10;
         }
@@ -318,7 +318,6 @@ namespace OpenWorldInteriors
             intpeds.Clear();
             pedlist.Clear();
             objblips.Clear();
-            objblips2.Clear();
             proplist.Clear();
             proplist2.Clear();
             vehlist.Clear();

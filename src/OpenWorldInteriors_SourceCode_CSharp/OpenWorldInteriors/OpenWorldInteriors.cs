@@ -43,7 +43,7 @@ namespace OpenWorldInteriors
 
         private void playsfx(string soundName)
         {
-            soundPlayer.SoundLocation = "scripts\\OpenWorldInteriors\\" + soundName + ".wav";
+            soundPlayer.SoundLocation = System.IO.Path.Combine("scripts", "OpenWorldInteriors", soundName + ".wav");
             soundPlayer.Play();
         }
 
