@@ -188,11 +188,14 @@ namespace OpenWorldInteriors
                     {
                         foreach (Ped p in intpeds)
                         {
-                            camalerted = camalerted || PedVisionCone(p, Game.Player.Character);
+                            if (PedVisionCone(p, Game.Player.Character))
+                            {
+                                camalerted = true;
+                            }
                         }
-                        foreach (Ped p in intpeds)
+                        if (camalerted)
                         {
-                            if (camalerted)
+                            foreach (Ped p in intpeds)
                             {
                                 p.Task.FightAgainst(Game.Player.Character);
                             }

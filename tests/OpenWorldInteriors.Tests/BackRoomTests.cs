@@ -16,9 +16,7 @@ namespace OpenWorldInteriors.Tests
         public void LootingADryerTakesItsCashPaysOnceAndGivesTheBagBack()
         {
             Entity dryer = Spawned("prop_washer_02")[0], cash = Spawned("prop_anim_cash_pile_01")[0];
-            Goto(dryer.Position + dryer.ForwardVector);
-            Run("tick");
-            Assert.Equal("Press ~INPUT_CONTEXT~ to start looting.", Host.Help);
+            Approach(dryer.Position + dryer.ForwardVector, "start looting");
             Assert.InRange(Paid("press Context", "wait 7000"), 1111, 7999);
             Assert.False(cash.Exists());
             Assert.Equal(1, Outfit(9));
@@ -32,9 +30,7 @@ namespace OpenWorldInteriors.Tests
         public void TheCashTableLosesItsCashMidGrabAndPaysAfterTheExitAndTheTakeShowsIt()
         {
             Entity cash = Spawned("h4_prop_h4_cash_stack_01a")[0];
-            Goto(cash.Position);
-            Run("tick");
-            Assert.Equal("Press ~INPUT_CONTEXT~ to loot the cash table.", Host.Help);
+            Approach(cash.Position, "loot the cash table");
             Assert.DoesNotContain(Host.Drawn, d => d.StartsWith("text"));
             Assert.Equal(0, Paid("press Context", "wait 2100"));
             Assert.True(cash.Exists());
@@ -51,9 +47,7 @@ namespace OpenWorldInteriors.Tests
         public void TheTrolleyIsSwappedForAnEmptyOneAndPaysOnce()
         {
             Entity trolley = Spawned("hei_prop_hei_cash_trolly_01")[0];
-            Goto(trolley.Position);
-            Run("tick");
-            Assert.Equal("Press ~INPUT_CONTEXT~ to loot the cash trolley.", Host.Help);
+            Approach(trolley.Position, "loot the cash trolley");
             Assert.InRange(Paid("press Context", "wait 7000"), 1111, 7999);
             Assert.False(trolley.Exists());
             Assert.Equal(trolley.Position, Spawned("hei_prop_hei_cash_trolly_03").Single().Position);

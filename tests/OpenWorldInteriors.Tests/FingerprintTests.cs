@@ -15,9 +15,7 @@ namespace OpenWorldInteriors.Tests
 
         static void OpenScreen()
         {
-            Goto(Spawned("hei_prop_hei_securitypanel")[0].Position);
-            Run("tick");
-            Assert.Equal("Press ~INPUT_CONTEXT~ to hack the fingerprint lock.", Host.Help);
+            Approach(Spawned("hei_prop_hei_securitypanel")[0].Position, "hack the fingerprint lock");
             Run("press Context", "tick", "tick", "tick");
         }
 
@@ -62,9 +60,7 @@ namespace OpenWorldInteriors.Tests
             Assert.False(door.Exists());
             Run("tick");
             Assert.DoesNotContain(Host.Drawn, d => d.StartsWith("sprite"));
-            Goto(box.Position);
-            Run("tick");
-            Assert.Equal("Press ~INPUT_CONTEXT~ to drill the lockbox.", Host.Help);
+            Approach(box.Position, "drill the lockbox");
             Assert.InRange(Paid("press Context", "wait 7000"), 1111, 7999);
             Assert.Contains(Host.Log, l => l.EndsWith("@pattern_03@lockbox_01@male@ action"));
             Assert.Equal(0, Paid("press Context", "wait 7000"));

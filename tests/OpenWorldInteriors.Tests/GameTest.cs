@@ -31,6 +31,14 @@ namespace OpenWorldInteriors.Tests
 
         protected static void Goto(Vector3 p) => Run(FormattableString.Invariant($"goto {p.X} {p.Y} {p.Z}"));
 
+        // Walks up to a spot and checks what the help text offers there.
+        protected static void Approach(Vector3 p, string offer)
+        {
+            Goto(p);
+            Run("tick");
+            Assert.Equal("Press ~INPUT_CONTEXT~ to " + offer + ".", Host.Help);
+        }
+
         protected static Vector3 Door(string name) => Host.Blips.Single(b => b.Name == name).Position;
 
         protected static void Enter(string name)

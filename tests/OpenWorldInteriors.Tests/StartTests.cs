@@ -17,9 +17,7 @@ namespace OpenWorldInteriors.Tests
             Assert.Equal(new[] { "Burger Shot", "Subway", "Bar", "Laundromat", "Diner", "Restaurant", "Hospital", "Bahama Mamas", "Gym" }, Host.Blips.Select(b => b.Name));
             foreach (Blip door in Host.Blips.ToArray())
             {
-                Goto(door.Position);
-                Run("tick");
-                Assert.Equal("Press ~INPUT_CONTEXT~ to enter.", Host.Help);
+                Approach(door.Position, "enter");
                 Assert.Contains("marker VerticalCylinder at " + (door.Position - new Vector3(0f, 0f, 1f)), Host.Drawn);
             }
             Goto(Door("Gym") + new Vector3(3f, 0f, 0f));
