@@ -36,6 +36,8 @@ namespace OpenWorldInteriors.Tests
             Assert.Equal(6, others.Length);
             Assert.Equal(3, others.Count(p => p.Model.Name.StartsWith("a_") && p.Weapons.Current == GTA.Native.WeaponHash.Unarmed));
             Assert.Equal(3, others.Count(p => p.Model.Name.StartsWith("g_m_") && p.Weapons.Current != GTA.Native.WeaponHash.Unarmed));
+            Run("press Context", "tick");
+            Assert.Empty(Host.Entities);
         }
 
         [Fact]
