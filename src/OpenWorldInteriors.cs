@@ -146,7 +146,6 @@ namespace OpenWorldInteriors
                     }
                     isdepolist = false;
                     bhacked = false;
-                    camalerted = false;
                 }
                 cowone = true;
                 atime = 0;
@@ -184,17 +183,19 @@ namespace OpenWorldInteriors
                 }
                 if (m == 40)
                 {
-                    if (!camalerted && (looting || Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING, Game.Player)))
+                    if (mis < 2 && (looting || Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING, Game.Player)))
                     {
                         foreach (Ped p in intpeds)
                         {
                             if (PedVisionCone(p, Game.Player.Character))
                             {
-                                camalerted = true;
+                                mis = 2;
                             }
                         }
-                        if (camalerted)
+                        if (mis == 2)
                         {
+                            Function.Call(Hash.SET_AUDIO_FLAG, "WantedMusicDisabled", true);
+                            Function.Call(Hash.TRIGGER_MUSIC_EVENT, "HEI4_FIN_START_MUSIC");
                             foreach (Ped p in intpeds)
                             {
                                 p.Task.FightAgainst(Game.Player.Character);

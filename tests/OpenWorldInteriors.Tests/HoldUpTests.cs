@@ -39,6 +39,10 @@ namespace OpenWorldInteriors.Tests
             Assert.Equal(0, Fights);
             Run("aim", "tick", "tick");
             Assert.Equal(3, Fights);
+            Assert.Single(Host.Log, "music HEI4_FIN_START_MUSIC");
+            Approach(Staff.Position + front * 3f, "leave");
+            Run("press Context", "tick");
+            Assert.Contains("music HEI4_FIN_STOP_MUSIC", Host.Log);
         }
     }
 }
