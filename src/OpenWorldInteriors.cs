@@ -264,7 +264,7 @@ namespace OpenWorldInteriors
                             Displayexit("Press ~INPUT_CONTEXT~ to loot the cash table.");
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
-                                lootstart();
+                                startloot();
                                 createtablelootingscene(cashprop1, cashb, "Cash");
                                 loottpos = cashprop1.Position;
                                 sarot = cashprop1.Rotation;
@@ -276,7 +276,7 @@ namespace OpenWorldInteriors
                             Displayexit("Press ~INPUT_CONTEXT~ to loot the cash trolley.");
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
-                                lootstart();
+                                startloot();
                                 createtrollylootingscene(vlp1, vl1b, "Cash", 0);
                                 sarot = vlp1.Rotation;
                                 playergrabcashREALtrollyt1 = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "intro", "bag_intro", null, null);
@@ -294,7 +294,7 @@ namespace OpenWorldInteriors
                                 Displayexit("Press ~INPUT_CONTEXT~ to drill the lockbox.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
-                                    lootstart();
+                                    startloot();
                                     createdepositscene(box, depoblip, "pattern_03", depolist.IndexOf(box) + 1);
                                     spawnproptolistrdr("ch_prop_vault_drill_01a", box.Position, box.Rotation, true, false, proplist3);
                                     drillproploq = temproprdr;
@@ -420,7 +420,7 @@ namespace OpenWorldInteriors
             }
         }
 
-        private void lootstart()
+        private void startloot()
         {
             spawnproptolistrdr("h4_p_h4_m_bag_var22_arm_s", Game.Player.Character.Position, Game.Player.Character.Rotation, true, false, proplist3);
             bagprop = temproprdr;
