@@ -1,6 +1,8 @@
+using System;
 using System.Linq;
 using GTA;
 using GTA.Math;
+using GTA.Native;
 using ScriptHookVDotNet2;
 using Xunit;
 
@@ -8,7 +10,7 @@ namespace OpenWorldInteriors.Tests
 {
     public class InteriorTests : GameTest
     {
-        static readonly string[] Clerks = { "a_f_y_epsilon_01", "mp_m_shopkeep_01" };
+        static readonly string[] Clerks = { "a_f_y_epsilon_01", "mp_m_shopkeep_01", "a_m_y_epsilon_02" };
 
         [Fact]
         public void BurgerShotWalkInPutsAClerkAtTheCounterAndCustomersInFront()
@@ -51,6 +53,33 @@ namespace OpenWorldInteriors.Tests
             Enter("Gym");
             Assert.Equal(4, Peds.Length);
             Assert.Equal(3, Spawned("prop_barbell_50kg").Length);
+        }
+
+        // The dice always roll the highest number the range allows (its upper bound is left out, as in the game).
+        sealed class HighestRoll : Random
+        {
+            public override int Next(int minValue, int maxValue) => maxValue - 1;
+        }
+
+        [Fact]
+        public void WithTheHighestRollEachPickerGivesItsLastModelAndWeapon()
+        {
+            Host.Rng = new HighestRoll();
+            Enter("Subway");
+            Assert.Equal("a_m_y_epsilon_02", Staff.Model.Name);
+            Assert.Equal(new[] { "a_m_m_skidrow_01", "g_m_y_ballaorig_01" }, Peds.Skip(1).Select(p => p.Model.Name).Distinct());
+            Assert.All(Spawned("g_m_y_ballaorig_01"), p => Assert.Equal(WeaponHash.SawnOffShotgun, ((Ped)p).Weapons.Current));
+            Run("press Context", "tick");
+            Enter("Laundromat");
+            Assert.Equal(2, Spawned("mp_m_g_vagfun_01").Length);
+            Assert.Single(Spawned("g_m_m_mexboss_02"));
+            Assert.Equal(3, Peds.Count(p => p.Weapons.Current == WeaponHash.SawnOffShotgun));
+            Run("press Context", "tick");
+            Enter("Bar");
+            Assert.Equal(3, Spawned("a_m_y_vindouche_01").Length);
+            Run("press Context", "tick");
+            Enter("Gym");
+            Assert.All(Peds, p => Assert.Equal("a_m_y_musclbeac_02", p.Model.Name));
         }
 
         [Fact]

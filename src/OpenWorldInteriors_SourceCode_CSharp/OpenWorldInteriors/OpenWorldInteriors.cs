@@ -49,7 +49,7 @@ namespace OpenWorldInteriors
 
         private string rndmp()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 22))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 23))
             {
                 case 0:
                     return "a_f_m_bevhills_01";
@@ -413,7 +413,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomClerkModel()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 2))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 3))
             {
                 case 0:
                     return "a_f_y_epsilon_01";
@@ -441,7 +441,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomBartenderModel()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 4))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 5))
             {
                 case 0:
                     return "mp_f_chbar_01";
@@ -460,7 +460,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomClerkModel2()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 2))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 3))
             {
                 case 0:
                     return "a_f_y_epsilon_01";
@@ -475,7 +475,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomLocalModel()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 11))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 12))
             {
                 case 0:
                     return "a_f_y_eastsa_03";
@@ -508,7 +508,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomGangModel()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 7))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 8))
             {
                 case 0:
                     return "g_m_m_mexboss_02";
@@ -533,7 +533,7 @@ namespace OpenWorldInteriors
 
         internal static WeaponHash RandomGangWeapon()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 7))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 8))
             {
                 case 0:
                     return WeaponHash.Pistol;
@@ -558,7 +558,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomClerkModel3()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 2))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 3))
             {
                 case 0:
                     return "a_f_y_epsilon_01";
@@ -573,7 +573,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomGangModel2()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 4))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 5))
             {
                 case 0:
                     return "g_m_m_armgoon_01";
@@ -592,7 +592,7 @@ namespace OpenWorldInteriors
 
         internal static WeaponHash RandomGangWeapon2()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 7))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 8))
             {
                 case 0:
                     return WeaponHash.Pistol;
@@ -617,7 +617,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomBossModel()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 2))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 3))
             {
                 case 0:
                     return "g_m_m_armboss_01";
@@ -632,7 +632,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomMedicModel()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 5))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 6))
             {
                 case 0:
                     return "s_m_m_doctor_01";
@@ -653,7 +653,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomBartenderModel2()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 4))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 5))
             {
                 case 0:
                     return "mp_f_chbar_01";
@@ -693,7 +693,7 @@ namespace OpenWorldInteriors
 
         internal static string RandomGymPedModel()
         {
-            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 6))
+            switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 7))
             {
                 case 0:
                     return "a_f_y_fitness_01";
