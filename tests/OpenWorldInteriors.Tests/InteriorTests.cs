@@ -68,7 +68,7 @@ namespace OpenWorldInteriors.Tests
             Enter("Subway");
             Assert.Equal("a_m_y_epsilon_02", Staff.Model.Name);
             Assert.Equal(new[] { "a_m_m_skidrow_01", "g_m_y_ballaorig_01" }, Peds.Skip(1).Select(p => p.Model.Name).Distinct());
-            Assert.All(Spawned("g_m_y_ballaorig_01"), p => Assert.Equal(WeaponHash.SawnOffShotgun, ((Ped)p).Weapons.Current));
+            Assert.Equal(3, Peds.Count(p => p.Weapons.Current == WeaponHash.SawnOffShotgun));
             Run("press Context", "tick");
             Enter("Laundromat");
             Assert.Equal(2, Spawned("mp_m_g_vagfun_01").Length);
