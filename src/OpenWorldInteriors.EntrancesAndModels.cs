@@ -174,7 +174,7 @@ namespace OpenWorldInteriors
             }
         }
 
-        private void brgr(Vector3 entrance, float heading, int variant = 0, int subVariant = 0)
+        private void burger(Vector3 entrance, float heading, int variant = 0, int subVariant = 0)
         {
             if (Game.Player.Character.Position.DistanceTo(entrance) < 30)
             {
@@ -187,7 +187,7 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = gateshotcount3;
+                        state = interiortype;
                         lpl = 1;
                         Game.Player.Character.Position = outpos;
                         Game.Player.Character.Heading = outhed1 + 180;
@@ -230,16 +230,16 @@ namespace OpenWorldInteriors
                         Game.Player.Character.Task.ClearAll();
                         _maincam.IsActive = false;
                         _maincam.Destroy();
-                        m = 2;
-                        gateshotcount = variant;
-                        gateshotcount2 = subVariant;
+                        state = 2;
+                        interiorvariant = variant;
+                        interiorsubvariant = subVariant;
                         Game.Player.Character.FreezePosition = false;
                     }
                 }
             }
         }
 
-        private void dinr(Vector3 entrance, float heading)
+        private void diner(Vector3 entrance, float heading)
         {
             if (Game.Player.Character.Position.DistanceTo(entrance) < 30)
             {
@@ -252,15 +252,15 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = -2;
-                        gateshotcount3 = 50;
-                        gateshotcount2 = 0;
+                        state = -2;
+                        interiortype = 50;
+                        interiorsubvariant = 0;
                     }
                 }
             }
         }
 
-        private void subw(Vector3 entrance, float heading)
+        private void subway(Vector3 entrance, float heading)
         {
             if (Game.Player.Character.Position.DistanceTo(entrance) < 30)
             {
@@ -273,9 +273,9 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = -2;
-                        gateshotcount3 = 10;
-                        gateshotcount2 = 0;
+                        state = -2;
+                        interiortype = 10;
+                        interiorsubvariant = 0;
                     }
                 }
             }
@@ -294,16 +294,16 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = -2;
-                        gateshotcount = variant;
-                        gateshotcount3 = 30;
-                        gateshotcount2 = 0;
+                        state = -2;
+                        interiorvariant = variant;
+                        interiortype = 30;
+                        interiorsubvariant = 0;
                     }
                 }
             }
         }
 
-        private void lau(Vector3 entrance, float heading, int variant = 0)
+        private void laundromat(Vector3 entrance, float heading, int variant = 0)
         {
             if (Game.Player.Character.Position.DistanceTo(entrance) < 30)
             {
@@ -316,16 +316,16 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = -2;
-                        gateshotcount = variant;
-                        gateshotcount3 = 40;
-                        gateshotcount2 = 0;
+                        state = -2;
+                        interiorvariant = variant;
+                        interiortype = 40;
+                        interiorsubvariant = 0;
                     }
                 }
             }
         }
 
-        private void rest(Vector3 entrance, float heading, int variant = 0)
+        private void restaurant(Vector3 entrance, float heading, int variant = 0)
         {
             if (Game.Player.Character.Position.DistanceTo(entrance) < 30)
             {
@@ -338,16 +338,16 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = -2;
-                        gateshotcount = variant;
-                        gateshotcount3 = 60;
-                        gateshotcount2 = 0;
+                        state = -2;
+                        interiorvariant = variant;
+                        interiortype = 60;
+                        interiorsubvariant = 0;
                     }
                 }
             }
         }
 
-        private void hos(Vector3 entrance, float heading, int variant = 0)
+        private void hospital(Vector3 entrance, float heading, int variant = 0)
         {
             if (Game.Player.Character.Position.DistanceTo(entrance) < 30)
             {
@@ -360,16 +360,16 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = -2;
-                        gateshotcount = variant;
-                        gateshotcount3 = 70;
-                        gateshotcount2 = 0;
+                        state = -2;
+                        interiorvariant = variant;
+                        interiortype = 70;
+                        interiorsubvariant = 0;
                     }
                 }
             }
         }
 
-        private void bah(Vector3 entrance, float heading)
+        private void bahamamamas(Vector3 entrance, float heading)
         {
             if (Game.Player.Character.Position.DistanceTo(entrance) < 30)
             {
@@ -382,15 +382,15 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = -2;
-                        gateshotcount3 = 80;
-                        gateshotcount2 = 0;
+                        state = -2;
+                        interiortype = 80;
+                        interiorsubvariant = 0;
                     }
                 }
             }
         }
 
-        private void gy(Vector3 entrance, float heading)
+        private void gym(Vector3 entrance, float heading)
         {
             if (Game.Player.Character.Position.DistanceTo(entrance) < 30)
             {
@@ -403,9 +403,9 @@ namespace OpenWorldInteriors
                     {
                         outpos = entrance;
                         outhed1 = heading;
-                        m = -2;
-                        gateshotcount3 = 90;
-                        gateshotcount2 = 0;
+                        state = -2;
+                        interiortype = 90;
+                        interiorsubvariant = 0;
                     }
                 }
             }

@@ -212,7 +212,7 @@ namespace OpenWorldInteriors
                 Function.Call(Hash.TRIGGER_MUSIC_EVENT, "HEI4_FIN_STOP_MUSIC");
             }
             mis = -1;
-            m = 1;
+            state = 1;
             interiorpeds.Add(null);
             addpeds.Add(null);
             coppeds.Add(null);

@@ -166,9 +166,9 @@ namespace OpenWorldInteriors
 			objblip.IsShortRange = isshortrange;
 			if (addtolist)
 			{
-				if (l2)
+				if (addtoentranceblips)
 				{
-					objblips2.Add(objblip);
+					entranceblips.Add(objblip);
 					return;
 				}
 				objblips.Add(objblip);
@@ -204,7 +204,7 @@ namespace OpenWorldInteriors
 					temproprdr.HasCollision = false;
 				}
 				temproprdr.FreezePosition = freeze;
-				if (modelname == "ch_prop_ch_lobay_pillar" && this.m < 107)
+				if (modelname == "ch_prop_ch_lobay_pillar" && this.state < 107)
 				{
 					lobaylist.Add(temproprdr);
 				}
@@ -330,7 +330,7 @@ namespace OpenWorldInteriors
 						else
 						{
 							pedlist.Add(ped);
-							if (this.rap)
+							if (this.idleanims)
 							{
 								int animIndex = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, new InputArgument[]
 								{

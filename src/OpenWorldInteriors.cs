@@ -33,7 +33,7 @@ namespace OpenWorldInteriors
         }
         void OnShutdown(object sender, EventArgs e)
         {
-            foreach (Blip b in objblips2)
+            foreach (Blip b in entranceblips)
             {
                 if (blipexist(b))
                 {
@@ -45,45 +45,45 @@ namespace OpenWorldInteriors
 
         void onTick(object sender, EventArgs e)
         {
-            if (m == 0)
+            if (state == 0)
             {
-                l2 = true;
-                spawnblip(entrances[0], "Burger Shot", 106, BlipColor.White, true, false, true, objblips2);
-                spawnblip(entrances[1], "Subway", 513, BlipColor.White, true, false, true, objblips2);
-                spawnblip(entrances[2], "Bar", 93, BlipColor.White, true, false, true, objblips2);
-                spawnblip(entrances[3], "Laundromat", 500, BlipColor.White, true, false, true, objblips2);
-                spawnblip(entrances[4], "Diner", 52, BlipColor.White, true, false, true, objblips2);
-                spawnblip(entrances[5], "Restaurant", 52, BlipColor.White, true, false, true, objblips2);
-                spawnblip(entrances[6], "Hospital", 61, BlipColor.White, true, false, true, objblips2);
-                spawnblip(entrances[7], "Bahama Mamas", 93, BlipColor.White, true, false, true, objblips2);
-                spawnblip(entrances[8], "Gym", 311, BlipColor.White, true, false, true, objblips2);
-                l2 = false;
-                m = 1;
+                addtoentranceblips = true;
+                spawnblip(entrances[0], "Burger Shot", 106, BlipColor.White, true, false, true, entranceblips);
+                spawnblip(entrances[1], "Subway", 513, BlipColor.White, true, false, true, entranceblips);
+                spawnblip(entrances[2], "Bar", 93, BlipColor.White, true, false, true, entranceblips);
+                spawnblip(entrances[3], "Laundromat", 500, BlipColor.White, true, false, true, entranceblips);
+                spawnblip(entrances[4], "Diner", 52, BlipColor.White, true, false, true, entranceblips);
+                spawnblip(entrances[5], "Restaurant", 52, BlipColor.White, true, false, true, entranceblips);
+                spawnblip(entrances[6], "Hospital", 61, BlipColor.White, true, false, true, entranceblips);
+                spawnblip(entrances[7], "Bahama Mamas", 93, BlipColor.White, true, false, true, entranceblips);
+                spawnblip(entrances[8], "Gym", 311, BlipColor.White, true, false, true, entranceblips);
+                addtoentranceblips = false;
+                state = 1;
             }
-            else if (m == 1)
+            else if (state == 1)
             {
-                gateshotcount3 = 20;
-                brgr(entrances[0], 310f);
-                subw(entrances[1], 160f);
+                interiortype = 20;
+                burger(entrances[0], 310f);
+                subway(entrances[1], 160f);
                 bar(entrances[2], 240f);
-                lau(entrances[3], 90f);
-                dinr(entrances[4], 150f);
-                rest(entrances[5], 150f);
-                hos(entrances[6], 70f);
-                bah(entrances[7], 30f);
-                gy(entrances[8], 215f);
+                laundromat(entrances[3], 90f);
+                diner(entrances[4], 150f);
+                restaurant(entrances[5], 150f);
+                hospital(entrances[6], 70f);
+                bahamamamas(entrances[7], 30f);
+                gym(entrances[8], 215f);
             }
-            else if (m == -2)
+            else if (state == -2)
             {
                 fade(false, 500);
                 Script.Wait(500);
-                m = 2;
+                state = 2;
             }
-            else if (m == 2)
+            else if (state == 2)
             {
                 saveOutfit(Game.Player.Character);
                 Vector3 counter = RandomCounterSpot();
-                spawnpedtolist(gateshotcount3 == 70 ? RandomMedicModel() : gateshotcount3 == 90 ? RandomGymPedModel() : gateshotcount3 == 30 || gateshotcount3 == 80 ? RandomBartenderModel() : RandomClerkModel(), counter, outhed2, true, false, WeaponHash.Unarmed, false);
+                spawnpedtolist(interiortype == 70 ? RandomMedicModel() : interiortype == 90 ? RandomGymPedModel() : interiortype == 30 || interiortype == 80 ? RandomBartenderModel() : RandomClerkModel(), counter, outhed2, true, false, WeaponHash.Unarmed, false);
                 tellerped = tped;
                 blockflee();
                 Vector3 front = tellerped.ForwardVector;
@@ -91,25 +91,25 @@ namespace OpenWorldInteriors
                 inpos = counter + front * 3f;
                 Game.Player.Character.Position = inpos;
                 Game.Player.Character.Heading = outhed2 + 180f;
-                rap = gateshotcount3 == 30 || gateshotcount3 == 80;
+                idleanims = interiortype == 30 || interiortype == 80;
                 for (int i = 0; i < 3; i++)
                 {
                     Vector3 spot = inpos + side * (2f + i * 1.5f);
-                    spawnpedtolist(gateshotcount3 == 20 ? RandomPedModel() : gateshotcount3 == 90 ? RandomGymPedModel() : rap || gateshotcount3 == 60 ? rndmp() : RandomLocalModel(), spot, outhed2 + 90f, !rap, false, WeaponHash.Unarmed, false);
-                    if (gateshotcount3 == 10)
+                    spawnpedtolist(interiortype == 20 ? RandomPedModel() : interiortype == 90 ? RandomGymPedModel() : idleanims || interiortype == 60 ? rndmp() : RandomLocalModel(), spot, outhed2 + 90f, !idleanims, false, WeaponHash.Unarmed, false);
+                    if (interiortype == 10)
                     {
                         bad = true;
                         spawnpedtolist(RandomGangModel(), spot + front * 1.5f, outhed2 + 90f, true, true, RandomGangWeapon(), true);
                         intpeds.Add(tped);
                         bad = false;
                     }
-                    if (gateshotcount3 == 90)
+                    if (interiortype == 90)
                     {
                         spawnproptolistrdr(RandomBarbellModel(), spot + front * 1.5f, new Vector3(0f, 0f, outhed2), true, true, proplist3);
                     }
                 }
-                rap = false;
-                if (gateshotcount3 == 40)
+                idleanims = false;
+                if (interiortype == 40)
                 {
                     eqbag(true);
                     Vector3 back = counter - front * 4f;
@@ -147,41 +147,41 @@ namespace OpenWorldInteriors
                     isdepolist = false;
                     bhacked = false;
                 }
-                cowone = true;
-                atime = 0;
-                btime = 0;
+                canholdup = true;
+                paytime = 0;
+                coptime = 0;
                 totalchecker = Game.Player.Money;
                 fade(true, 500);
-                m = gateshotcount3;
+                state = interiortype;
             }
-            else if (m >= 10 && m <= 90)
+            else if (state >= 10 && state <= 90)
             {
                 World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(inpos.X, inpos.Y, inpos.Z - 1.0f), new Vector3(0f, 0f, 0f),
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 bool looting = dgame != -1 || cashtablelooting1index2 != -1 || tl1i != -1 || dbai != -1;
-                if (cowone && Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING_AT_ENTITY, Game.Player, tellerped))
+                if (canholdup && Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING_AT_ENTITY, Game.Player, tellerped))
                 {
                     tellerped.Task.HandsUp(-1);
-                    cowone = false;
-                    atime = Game.GameTime + 3000;
+                    canholdup = false;
+                    paytime = Game.GameTime + 3000;
                 }
-                if (atime > 0 && Game.GameTime > atime)
+                if (paytime > 0 && Game.GameTime > paytime)
                 {
-                    atime = 0;
+                    paytime = 0;
                     GiveRobberyMoney();
                     Game.Player.WantedLevel = 2;
-                    btime = Game.GameTime + 5000;
+                    coptime = Game.GameTime + 5000;
                 }
-                if (btime > 0 && Game.GameTime > btime)
+                if (coptime > 0 && Game.GameTime > coptime)
                 {
-                    btime = 0;
+                    coptime = 0;
                     for (int i = 0; i < 2; i++)
                     {
                         spawnpedtolist("s_m_y_cop_01", inpos + tellerped.ForwardVector * 2f + tellerped.RightVector * i, outhed2, false, true, WeaponHash.Pistol, true, r: false);
                         tped.Task.FightAgainst(Game.Player.Character);
                     }
                 }
-                if (m == 40)
+                if (state == 40)
                 {
                     if (mis < 2 && (looting || Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING, Game.Player)))
                     {
@@ -647,8 +647,8 @@ namespace OpenWorldInteriors
         Blip objblip22;
         Blip cokeb;
         bool key1agg = false;
-        int atime;
-        int btime;
+        int paytime;
+        int coptime;
         int ctime;
         string tmh;
         bool twopr = false;
@@ -721,9 +721,9 @@ namespace OpenWorldInteriors
         Blip depoblip;
         bool rspwn = false;
         List<Ped> interiorpeds = new List<Ped>();
-        int gateshotcount = 0;
-        int gateshotcount2;
-        int gateshotcount3;
+        int interiorvariant = 0;
+        int interiorsubvariant;
+        int interiortype;
         int whichint;
         Prop handcashpropasd;
         Prop handcashprop;
@@ -776,7 +776,7 @@ namespace OpenWorldInteriors
         Prop paep;
         int ntime = 1;
         bool iic = false;
-        int m = 0;
+        int state = 0;
         string grabbers;
         int whib;
         bool atl = true;
@@ -819,7 +819,7 @@ namespace OpenWorldInteriors
         string crole = "Crowd Control";
         int evt = -1;
 
-        bool cowone = true;
+        bool canholdup = true;
         int iint = 0;
         bool ped1enabled = false;
         bool ped3enabled = false;
@@ -916,7 +916,7 @@ namespace OpenWorldInteriors
         Vector3 outpos;
         Vector3 drinkp;
         List<Prop> truckplist = new List<Prop>();
-        bool l2 = false;
+        bool addtoentranceblips = false;
         int lpl = 0;
         bool isinside = false;
         bool atta = true;
@@ -925,7 +925,7 @@ namespace OpenWorldInteriors
         bool fcars = false;
         bool eqg = false;
         bool dotp = true;
-        bool rap = false;
+        bool idleanims = false;
         int mis = -1;
         bool uy;
         bool slp;
@@ -960,7 +960,7 @@ namespace OpenWorldInteriors
         List<Prop> tplist = new List<Prop>();
         bool vlspawned;
         List<Blip> objblips = new List<Blip>();
-        List<Blip> objblips2 = new List<Blip>();
+        List<Blip> entranceblips = new List<Blip>();
         int dgame = -1;
         string bmodel;
         List<int> dl = new List<int>();
