@@ -144,7 +144,7 @@ namespace OpenWorldInteriors
 
         private void dryerint(Prop cashprop, Vector3 lootPos, int dryerIndex)
         {
-            if (Game.Player.Character.Position.DistanceTo(lootPos) < 1.4f && dgame == -1)
+            if (Game.Player.Character.Position.DistanceTo(lootPos) < 1.4f && dryerstep == -1)
             {
                 Displayexit("Press ~INPUT_CONTEXT~ to start looting.");
                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
@@ -153,22 +153,22 @@ namespace OpenWorldInteriors
                         Game.Player.Character.Rotation, true, false, proplist, false);
                     bagprop = temproprdr;
                     eqbag(false);
-                    dgame = 0;
+                    dryerstep = 0;
                     dnum = dryerIndex;
                     lootcam = true;
                     dprop = cashprop;
-                    playerexittrollycasht2 = Function.Call<int>(Hash.CREATE_SYNCHRONIZED_SCENE, dpl[dryerIndex].Position.X,
-                        dpl[dryerIndex].Position.Y, dpl[dryerIndex].Position.Z, 0f, 0f, dpl[dryerIndex].Rotation.Z, 2);
-                    Function.Call(Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, playerexittrollycasht2,
+                    dryerscene = Function.Call<int>(Hash.CREATE_SYNCHRONIZED_SCENE, dryers[dryerIndex].Position.X,
+                        dryers[dryerIndex].Position.Y, dryers[dryerIndex].Position.Z, 0f, 0f, dryers[dryerIndex].Rotation.Z, 2);
+                    Function.Call(Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, dryerscene,
                         "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", "enter", 1f, -1f, 3341, 16, 1148846080, 0);
                     Function.Call((Hash)0x40FDEDB72F8293B2, Game.Player.Character);
-                    Function.Call(Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, bagprop, playerexittrollycasht2,
+                    Function.Call(Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, bagprop, dryerscene,
                         "enter_bag", "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", 1f, -1f, 0, 1148846080);
-                    dl[dryerIndex] = Function.Call<int>(Hash.CREATE_SYNCHRONIZED_SCENE, dpl[dryerIndex].Position.X, dpl[dryerIndex].Position.Y,
-                        dpl[dryerIndex].Position.Z, 0f, 0f, dpl[dryerIndex].Rotation.Z, 2);
-                    Function.Call(Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, dpl[dryerIndex], dl[dryerIndex], "enter_dryer",
+                    dryerscenes[dryerIndex] = Function.Call<int>(Hash.CREATE_SYNCHRONIZED_SCENE, dryers[dryerIndex].Position.X, dryers[dryerIndex].Position.Y,
+                        dryers[dryerIndex].Position.Z, 0f, 0f, dryers[dryerIndex].Rotation.Z, 2);
+                    Function.Call(Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, dryers[dryerIndex], dryerscenes[dryerIndex], "enter_dryer",
                         "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", 1f, -1f, 0, 1148846080);
-                    Function.Call(Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, dprop, dl[dryerIndex], "enter_dryermoney",
+                    Function.Call(Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, dprop, dryerscenes[dryerIndex], "enter_dryermoney",
                         "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", 1f, -1f, 0, 1148846080);
                 }
             }

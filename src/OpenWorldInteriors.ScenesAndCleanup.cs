@@ -169,7 +169,7 @@ namespace OpenWorldInteriors
             vaultt1blip = blip;
             lindexphasenum = indexnumber;
             trolleylooting1active = true;;
-            tl1i = 20;
+            trolleystep = 20;
         }
         private void createdepositscene(Prop prop,Blip blip, string pattern,int animindexl)
         {
@@ -178,7 +178,7 @@ namespace OpenWorldInteriors
             drillingboxesactive = true;
             depobocprop2 = prop;
             drillpatern = pattern;
-            Function.Call(Hash.SET_SYNCHRONIZED_SCENE_RATE, timerindexanim2, 0f);
+            Function.Call(Hash.SET_SYNCHRONIZED_SCENE_RATE, drillscene, 0f);
             second2 = 3;
             lootingdisabled = true;
             onlyonced = true;
@@ -200,7 +200,7 @@ namespace OpenWorldInteriors
             Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_02@lockbox_04@male@");
             Function.Call(Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_04@male@");
             Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "casino_heist_finale_general_01", 0, -1);
-            dbai = 10;
+            drillstep = 10;
         }
         private void clearall()
         {

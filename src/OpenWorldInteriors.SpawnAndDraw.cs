@@ -40,7 +40,7 @@ namespace OpenWorldInteriors
 
 		private void createtablelootingscene(Prop loot, Blip blip, string text)
 		{
-			cashnuts = false;
+			cashsoundplayed = false;
 			lootcam = true;
 			backingass2 = false;
 			cashtable1blip2 = blip;

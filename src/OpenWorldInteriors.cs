@@ -121,14 +121,14 @@ namespace OpenWorldInteriors
                         intpeds.Add(tped);
                     }
                     bad = false;
-                    dpl.Clear();
-                    dl.Clear();
-                    tplist.Clear();
+                    dryers.Clear();
+                    dryerscenes.Clear();
+                    dryercash.Clear();
                     for (int i = 0; i < 4; i++)
                     {
-                        spawnproptolistrdr("prop_washer_02", back - front * (2f * i) + side * 4f, new Vector3(0f, 0f, outhed2 + 90f), true, true, dpl);
-                        spawnproptolistrdr("prop_anim_cash_pile_01", dpl[i].Position + new Vector3(0f, 0f, 0.5f), dpl[i].Rotation, true, false, tplist);
-                        dl.Add(-1);
+                        spawnproptolistrdr("prop_washer_02", back - front * (2f * i) + side * 4f, new Vector3(0f, 0f, outhed2 + 90f), true, true, dryers);
+                        spawnproptolistrdr("prop_anim_cash_pile_01", dryers[i].Position + new Vector3(0f, 0f, 0.5f), dryers[i].Rotation, true, false, dryercash);
+                        dryerscenes.Add(-1);
                     }
                     spawnproptolistrdr("h4_prop_h4_table_isl_01a", back - front * 2f - side * 4f, new Vector3(0f, 0f, outhed2), true, true, proplist3);
                     spawnproptolistrdr("h4_prop_h4_cash_stack_01a", temproprdr.Position + new Vector3(0f, 0f, 0.9f), temproprdr.Rotation, true, false, proplist3);
@@ -158,7 +158,7 @@ namespace OpenWorldInteriors
             {
                 World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(inpos.X, inpos.Y, inpos.Z - 1.0f), new Vector3(0f, 0f, 0f),
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
-                bool looting = dgame != -1 || cashtablelooting1index2 != -1 || tl1i != -1 || dbai != -1;
+                bool looting = dryerstep != -1 || cashtablelooting1index2 != -1 || trolleystep != -1 || drillstep != -1;
                 if (canholdup && Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING_AT_ENTITY, Game.Player, tellerped))
                 {
                     tellerped.Task.HandsUp(-1);
@@ -252,11 +252,11 @@ namespace OpenWorldInteriors
                     }
                     else if (!looting)
                     {
-                        for (int i = 0; i < dpl.Count; i++)
+                        for (int i = 0; i < dryers.Count; i++)
                         {
-                            if (propexist(tplist[i]))
+                            if (propexist(dryercash[i]))
                             {
-                                dryerint(tplist[i], dpl[i].Position + dpl[i].ForwardVector, i);
+                                dryerint(dryercash[i], dryers[i].Position + dryers[i].ForwardVector, i);
                             }
                         }
                         if (propexist(cashprop1) && Game.Player.Character.Position.DistanceTo(cashprop1.Position) < 1.6f)
@@ -279,7 +279,7 @@ namespace OpenWorldInteriors
                                 startloot();
                                 createtrollylootingscene(vlp1, vl1b, "Cash", 0);
                                 sarot = vlp1.Rotation;
-                                playergrabcashREALtrollyt1 = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "intro", "bag_intro", null, null);
+                                trolleyscene = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "intro", "bag_intro", null, null);
                             }
                         }
                         if (!bhacked && Game.Player.Character.Position.DistanceTo(key1.Position) < 1.6f)
@@ -297,30 +297,30 @@ namespace OpenWorldInteriors
                                     startloot();
                                     createdepositscene(box, depoblip, "pattern_03", depolist.IndexOf(box) + 1);
                                     spawnproptolistrdr("ch_prop_vault_drill_01a", box.Position, box.Rotation, true, false, proplist3);
-                                    drillproploq = temproprdr;
-                                    timerindexanim2 = lootscene(box.Position, box.Rotation, drillanimdict(), "enter", "bag_enter", drillproploq, "drill_enter");
+                                    drillprop = temproprdr;
+                                    drillscene = lootscene(box.Position, box.Rotation, drillanimdict(), "enter", "bag_enter", drillprop, "drill_enter");
                                     break;
                                 }
                             }
                         }
                     }
-                    if (dgame != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playerexittrollycasht2) > 0.99f)
+                    if (dryerstep != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, dryerscene) > 0.99f)
                     {
-                        dgame++;
-                        if (dgame == 1)
+                        dryerstep++;
+                        if (dryerstep == 1)
                         {
-                            playerexittrollycasht2 = lootscene(dpl[dnum].Position, dpl[dnum].Rotation, "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", "grab", "grab_bag", dprop, "grab_dryermoney");
+                            dryerscene = lootscene(dryers[dnum].Position, dryers[dnum].Rotation, "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", "grab", "grab_bag", dprop, "grab_dryermoney");
                         }
-                        if (dgame == 2)
+                        if (dryerstep == 2)
                         {
                             dprop.Delete();
-                            playerexittrollycasht2 = lootscene(dpl[dnum].Position, dpl[dnum].Rotation, "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", "exit", "exit_bag", dpl[dnum], "exit_dryer");
+                            dryerscene = lootscene(dryers[dnum].Position, dryers[dnum].Rotation, "anim@scripted@cbr1@ig1_washmach_grab_cash@male@", "exit", "exit_bag", dryers[dnum], "exit_dryer");
                         }
-                        dl[dnum] = playerexittrollycasht2;
-                        if (dgame == 3)
+                        dryerscenes[dnum] = dryerscene;
+                        if (dryerstep == 3)
                         {
                             endloot();
-                            dgame = -1;
+                            dryerstep = -1;
                         }
                     }
                     if (cashtablelooting1index2 == 31)
@@ -330,9 +330,9 @@ namespace OpenWorldInteriors
                         {
                             cashprop2.Delete();
                         }
-                        if (phase >= bagrangefloat2 && !cashnuts)
+                        if (phase >= bagrangefloat2 && !cashsoundplayed)
                         {
-                            cashnuts = true;
+                            cashsoundplayed = true;
                             Function.Call(Hash.PLAY_SOUND_FRONTEND, -1, "PICK_UP", "HUD_FRONTEND_DEFAULT_SOUNDSET", 1);
                         }
                     }
@@ -353,46 +353,46 @@ namespace OpenWorldInteriors
                             cashtablelooting1index2 = -1;
                         }
                     }
-                    if (tl1i != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playergrabcashREALtrollyt1) > 0.99f)
+                    if (trolleystep != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, trolleyscene) > 0.99f)
                     {
-                        tl1i++;
-                        if (tl1i == 21)
+                        trolleystep++;
+                        if (trolleystep == 21)
                         {
-                            playergrabcashREALtrollyt1 = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "grab", "bag_grab", vaultt1prop, "cart_cash_dissapear");
+                            trolleyscene = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "grab", "bag_grab", vaultt1prop, "cart_cash_dissapear");
                         }
-                        if (tl1i == 22)
+                        if (trolleystep == 22)
                         {
                             vaultt1prop.Delete();
                             spawnproptolistrdr("hei_prop_hei_cash_trolly_03", loottpos, sarot, true, true, proplist3);
-                            playergrabcashREALtrollyt1 = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "exit", "bag_exit", null, null);
+                            trolleyscene = lootscene(loottpos, sarot, "anim@heists@ornate_bank@grab_cash", "exit", "bag_exit", null, null);
                         }
-                        if (tl1i == 23)
+                        if (trolleystep == 23)
                         {
                             endloot();
-                            tl1i = -1;
+                            trolleystep = -1;
                         }
                     }
-                    if (dbai != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, timerindexanim2) > 0.99f)
+                    if (drillstep != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, drillscene) > 0.99f)
                     {
-                        dbai++;
-                        if (dbai == 11)
+                        drillstep++;
+                        if (drillstep == 11)
                         {
-                            timerindexanim2 = lootscene(depobocprop2.Position, depobocprop2.Rotation, drillanimdict(), "action", "bag_action", drillproploq, "drill_action");
+                            drillscene = lootscene(depobocprop2.Position, depobocprop2.Rotation, drillanimdict(), "action", "bag_action", drillprop, "drill_action");
                             grindsoundint = Function.Call<int>(Hash.GET_SOUND_ID);
-                            Function.Call(Hash.PLAY_SOUND_FROM_ENTITY, grindsoundint, "Drill", drillproploq, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
+                            Function.Call(Hash.PLAY_SOUND_FROM_ENTITY, grindsoundint, "Drill", drillprop, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
                         }
-                        if (dbai == 12)
+                        if (drillstep == 12)
                         {
                             Function.Call(Hash.STOP_SOUND, grindsoundint);
                             Function.Call(Hash.RELEASE_SOUND_ID, grindsoundint);
-                            timerindexanim2 = lootscene(depobocprop2.Position, depobocprop2.Rotation, drillanimdict(), "exit", "bag_exit", drillproploq, "drill_exit");
+                            drillscene = lootscene(depobocprop2.Position, depobocprop2.Rotation, drillanimdict(), "exit", "bag_exit", drillprop, "drill_exit");
                         }
-                        if (dbai == 13)
+                        if (drillstep == 13)
                         {
-                            drillproploq.Delete();
+                            drillprop.Delete();
                             depolist.Remove(depobocprop2);
                             endloot();
-                            dbai = -1;
+                            drillstep = -1;
                         }
                     }
                 }
@@ -588,7 +588,7 @@ namespace OpenWorldInteriors
 
         List<Prop> lobaylist = new List<Prop>();
         string cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
-        int dbai = -1;
+        int drillstep = -1;
         string cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
         int playerentercasht1;
         int totaltake;
@@ -605,7 +605,7 @@ namespace OpenWorldInteriors
         bool cockactive = false;
         string cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
 
-        int tl1i = -1;
+        int trolleystep = -1;
         bool v4l = false;
         bool v3l = false;
         Prop blp1;
@@ -634,7 +634,7 @@ namespace OpenWorldInteriors
         float outhed2;
         int gtimer;
         float bagrangefloat2 = 0.4f;
-        bool cashnuts = false;
+        bool cashsoundplayed = false;
 
         Vehicle tveh2;
         Prop temproprdr;
@@ -676,7 +676,7 @@ namespace OpenWorldInteriors
         int playerentercashtrollyp2;
         float cashspeedfloat;
         int dindexphasenum;
-        int timerindexanim2;
+        int drillscene;
         bool drillingboxesactive = true;
         int allahsidc;
         int adsafsdfs;
@@ -734,7 +734,7 @@ namespace OpenWorldInteriors
         int vindex = 0;
         int animationindexint;
         int grindsoundint;
-        Prop drillproploq;
+        Prop drillprop;
         int second2;
         bool heistactive = false;
         bool da;
@@ -750,7 +750,7 @@ namespace OpenWorldInteriors
         Prop lapt;
         int hei = -1;
         string panimi2;
-        int playergrabcashREALtrollyt1;
+        int trolleyscene;
         int playergrabcasht1;
         int playergrabcashtrollyt2;
         int cashanimt1int;
@@ -957,21 +957,21 @@ namespace OpenWorldInteriors
         List<Prop> proplist = new List<Prop>();
         List<Prop> proplist2 = new List<Prop>();
         List<Prop> attatchlist = new List<Prop>();
-        List<Prop> tplist = new List<Prop>();
+        List<Prop> dryercash = new List<Prop>();
         bool vlspawned;
         List<Blip> objblips = new List<Blip>();
         List<Blip> entranceblips = new List<Blip>();
-        int dgame = -1;
+        int dryerstep = -1;
         string bmodel;
-        List<int> dl = new List<int>();
+        List<int> dryerscenes = new List<int>();
         List<Ped> pedlist = new List<Ped>();
         List<Ped> addpeds = new List<Ped>();
 
-        List<Prop> dpl = new List<Prop>();
+        List<Prop> dryers = new List<Prop>();
         bool nextnocollision = false;
         List<Vehicle> vehlist = new List<Vehicle>();
         int playergrabcashREALtrollyt2;
-        int playerexittrollycasht2;
+        int dryerscene;
         List<Ped> intpeds = new List<Ped>();
         List<Vehicle> vehlist2 = new List<Vehicle>();
 
