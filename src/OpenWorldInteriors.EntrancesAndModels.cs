@@ -47,7 +47,7 @@ namespace OpenWorldInteriors
             soundPlayer.Play();
         }
 
-        private string rndmp()
+        private string RandomPatronModel()
         {
             switch (Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 23))
             {
@@ -146,7 +146,7 @@ namespace OpenWorldInteriors
         {
             if (Game.Player.Character.Position.DistanceTo(lootPos) < 1.4f && dryerstep == -1)
             {
-                Displayexit("Press ~INPUT_CONTEXT~ to start looting.");
+                Displayhelp("Press ~INPUT_CONTEXT~ to start looting.");
                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                 {
                     spawnproptolistrdr("h4_p_h4_m_bag_var22_arm_s", Game.Player.Character.Position,
@@ -182,7 +182,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;
@@ -247,7 +247,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;
@@ -268,7 +268,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;
@@ -289,7 +289,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;
@@ -311,7 +311,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;
@@ -333,7 +333,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;
@@ -355,7 +355,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;
@@ -377,7 +377,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;
@@ -398,7 +398,7 @@ namespace OpenWorldInteriors
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
                 if (Game.Player.Character.Position.DistanceTo(entrance) < 1.6 && !Game.Player.Character.IsInVehicle())
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to enter.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to enter.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         outpos = entrance;

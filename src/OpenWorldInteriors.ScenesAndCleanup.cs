@@ -8,7 +8,7 @@ namespace OpenWorldInteriors
 {
     public partial class OpenWorldInteriors : Script
     {
-        private void selectingthingstuff()
+        private void setfingerprintslices()
         {
             if(hackone == 0) { cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_01"; }
             if (hackone == 1) { cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_02"; }
@@ -85,7 +85,7 @@ namespace OpenWorldInteriors
             if (hackeight == 6) { cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_07"; }
             if (hackeight == 7) { cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_08"; }
         }
-        private void defaultshi()
+        private void resetfingerprint()
         {
             hackeight = 5;
             hackseven = 7;

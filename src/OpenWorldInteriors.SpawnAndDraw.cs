@@ -13,7 +13,7 @@ namespace OpenWorldInteriors
 {
 	public partial class OpenWorldInteriors : Script
 	{
-		private void Displayexit(string text)
+		private void Displayhelp(string text)
 		{
 			Function.Call((Hash)0x9D64D7405520E3D3, new InputArgument[]
 			{
@@ -407,7 +407,7 @@ namespace OpenWorldInteriors
 			}
 		}
 
-		private void Backroundcayohacking(string textureDict, string textureName)
+		private void Backgroundcayohacking(string textureDict, string textureName)
 		{
 			Game.DisableControlThisFrame(2, GTA.Control.Phone);
 			float posX = 0.5f;

@@ -95,7 +95,7 @@ namespace OpenWorldInteriors
                 for (int i = 0; i < 3; i++)
                 {
                     Vector3 spot = inpos + side * (2f + i * 1.5f);
-                    spawnpedtolist(interiortype == 20 ? RandomPedModel() : interiortype == 90 ? RandomGymPedModel() : idleanims || interiortype == 60 ? rndmp() : RandomLocalModel(), spot, outhed2 + 90f, !idleanims, false, WeaponHash.Unarmed, false);
+                    spawnpedtolist(interiortype == 20 ? RandomPedModel() : interiortype == 90 ? RandomGymPedModel() : idleanims || interiortype == 60 ? RandomPatronModel() : RandomLocalModel(), spot, outhed2 + 90f, !idleanims, false, WeaponHash.Unarmed, false);
                     if (interiortype == 10)
                     {
                         bad = true;
@@ -204,7 +204,7 @@ namespace OpenWorldInteriors
                     }
                     if (hacking)
                     {
-                        Backroundcayohacking("fingerprint_hacking_minigame", "background");
+                        Backgroundcayohacking("fingerprint_hacking_minigame", "background");
                         bigprint("fingerprint_hacking_minigame", "fingerprint_hacking_minigame_fingerprints_01");
                         int row = (int)Math.Round((spriteYselect - 0.358f) / 0.07f);
                         cayobar1("fingerprint_hacking_minigame", cayos1, row == 0 ? cayogreen : Color.White);
@@ -234,19 +234,19 @@ namespace OpenWorldInteriors
                             if (row == 5) { hacksix = (hacksix + turn) % 8; }
                             if (row == 6) { hackseven = (hackseven + turn) % 8; }
                             if (row == 7) { hackeight = (hackeight + turn) % 8; }
-                            selectingthingstuff();
+                            setfingerprintslices();
                         }
                         if (hackone == 0 && hacktwo == 1 && hackthree == 2 && hackfour == 3 && hackfive == 4 && hacksix == 5 && hackseven == 6 && hackeight == 7)
                         {
                             bhacked = true;
                             vdoor.Delete();
                             playsfx("hacked");
-                            defaultshi();
+                            resetfingerprint();
                             hacking = false;
                         }
                         if (Game.IsControlJustPressed(2, GTA.Control.FrontendCancel))
                         {
-                            defaultshi();
+                            resetfingerprint();
                             hacking = false;
                         }
                     }
@@ -261,7 +261,7 @@ namespace OpenWorldInteriors
                         }
                         if (propexist(cashprop1) && Game.Player.Character.Position.DistanceTo(cashprop1.Position) < 1.6f)
                         {
-                            Displayexit("Press ~INPUT_CONTEXT~ to loot the cash table.");
+                            Displayhelp("Press ~INPUT_CONTEXT~ to loot the cash table.");
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
                                 startloot();
@@ -273,7 +273,7 @@ namespace OpenWorldInteriors
                         }
                         if (propexist(vlp1) && Game.Player.Character.Position.DistanceTo(vlp1.Position) < 1.6f)
                         {
-                            Displayexit("Press ~INPUT_CONTEXT~ to loot the cash trolley.");
+                            Displayhelp("Press ~INPUT_CONTEXT~ to loot the cash trolley.");
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
                                 startloot();
@@ -284,14 +284,14 @@ namespace OpenWorldInteriors
                         }
                         if (!bhacked && Game.Player.Character.Position.DistanceTo(key1.Position) < 1.6f)
                         {
-                            Displayexit("Press ~INPUT_CONTEXT~ to hack the fingerprint lock.");
+                            Displayhelp("Press ~INPUT_CONTEXT~ to hack the fingerprint lock.");
                             hacking = Game.IsControlJustPressed(2, GTA.Control.Context);
                         }
                         foreach (Prop box in depolist)
                         {
                             if (bhacked && Game.Player.Character.Position.DistanceTo(box.Position) < 1.6f)
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to drill the lockbox.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to drill the lockbox.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
                                     startloot();
@@ -405,7 +405,7 @@ namespace OpenWorldInteriors
                 }
                 if (!looting && !hacking && Game.Player.Character.Position.DistanceTo(inpos) < 1.6)
                 {
-                    Displayexit("Press ~INPUT_CONTEXT~ to leave.");
+                    Displayhelp("Press ~INPUT_CONTEXT~ to leave.");
                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                     {
                         fade(false, 500);
