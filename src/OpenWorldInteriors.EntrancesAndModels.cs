@@ -1,4 +1,3 @@
-#region
 using System;
 using System.Drawing;
 using System.IO;
@@ -7,8 +6,6 @@ using System.Windows.Forms;
 using GTA;
 using GTA.Math;
 using GTA.Native;
-
-#endregion
 
 namespace OpenWorldInteriors
 {
@@ -104,7 +101,7 @@ namespace OpenWorldInteriors
 
         private void TakeDrawSpriteCustom(float spriteX = 0.85f, float spriteY = 0.97f)
         {
-            var txd = Function.Call<Vector3>(Hash._GET_TEXTURE_RESOLUTION, "timerbars", "all_black_bg");
+            Function.Call<Vector3>(Hash._GET_TEXTURE_RESOLUTION, "timerbars", "all_black_bg");
             float spriteWidth = 0.21f;
             float spriteHeight = 0.04f;
             float degree = 180.0f;

@@ -137,17 +137,13 @@ namespace OpenWorldInteriors
         }
         private void fade(bool inorout,int time)
         {
-            bool woah = false;
-            if (!woah)
+            if (inorout)
             {
-                if (inorout)
-                {
-                    Game.FadeScreenIn(time);
-                }
-                else
-                {
-                    Game.FadeScreenOut(time);
-                }
+                Game.FadeScreenIn(time);
+            }
+            else
+            {
+                Game.FadeScreenOut(time);
             }
         }
         private void blockflee()
@@ -168,7 +164,7 @@ namespace OpenWorldInteriors
             vaultt1prop = loot;
             vaultt1blip = blip;
             lindexphasenum = indexnumber;
-            trolleylooting1active = true;;
+            trolleylooting1active = true;
             trolleystep = 20;
         }
         private void createdepositscene(Prop prop,Blip blip, string pattern,int animindexl)
@@ -381,25 +377,11 @@ namespace OpenWorldInteriors
         }
         private bool propexist(Entity a)
         {
-            if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, a))
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
+            return Function.Call<bool>(Hash.DOES_ENTITY_EXIST, a);
         }
         private bool blipexist(Blip a)
         {
-            if (Function.Call<bool>(Hash.DOES_BLIP_EXIST, a))
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
+            return Function.Call<bool>(Hash.DOES_BLIP_EXIST, a);
         }
         private void setseeingrange(Ped p,float number = 56f)
         {

@@ -115,11 +115,10 @@ namespace OpenWorldInteriors
 			}
 		}
 
-		private void TakeDrawSprite(float x = 0.97f)
+		private void TakeDrawSprite(float posY = 0.97f)
 		{
 			float posX = 0.85f;
-			float posY = x;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				"timerbars",
 				"all_black_bg"
@@ -252,7 +251,6 @@ namespace OpenWorldInteriors
 
 		private void spawnattatchedprop(string model, Vector3 pos, Vector3 rot, Prop parent)
 		{
-			pos = new Vector3(pos.X, pos.Y, pos.Z);
 			if (this.atta)
 			{
 				spawnproptolistrdr(model, pos, rot, true, true, this.attatchlist, false);
@@ -272,7 +270,6 @@ namespace OpenWorldInteriors
 
 		private void spawnpedtolist(string modelname, Vector3 pos, float heading, bool interiorlist, bool givegun, WeaponHash gun, bool equip, bool r = true)
 		{
-			bool spawn = true;
 			if (modelname == "tmh")
 			{
 				modelname = this.tmh;
@@ -301,108 +298,105 @@ namespace OpenWorldInteriors
 				{
 					Script.Wait(2000);
 				}
-				if (spawn)
+				Ped ped = World.CreatePed(model, pos, heading);
+				while (!Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
 				{
-					Ped ped = World.CreatePed(model, pos, heading);
-					while (!Function.Call<bool>(Hash.DOES_ENTITY_EXIST, new InputArgument[]
+					ped
+				}))
+				{
+					Script.Wait(50);
+				}
+				if (givegun)
+				{
+					ped.Weapons.Give(gun, 999, equip, true);
+					ped.Weapons.Select(gun);
+				}
+				if (r)
+				{
+					ped.RandomizeOutfit();
+				}
+				tped = ped;
+				if (atl && !this.bad)
+				{
+					if (interiorlist)
 					{
-						ped
-					}))
-					{
-						Script.Wait(50);
+						interiorpeds.Add(ped);
 					}
-					if (givegun)
+					else
 					{
-						ped.Weapons.Give(gun, 999, equip, true);
-						ped.Weapons.Select(gun);
-					}
-					if (r)
-					{
-						ped.RandomizeOutfit();
-					}
-					tped = ped;
-					if (atl && !this.bad)
-					{
-						if (interiorlist)
+						pedlist.Add(ped);
+						if (this.idleanims)
 						{
-							interiorpeds.Add(ped);
-						}
-						else
-						{
-							pedlist.Add(ped);
-							if (this.idleanims)
+							int animIndex = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, new InputArgument[]
 							{
-								int animIndex = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, new InputArgument[]
-								{
-									0,
-									8
-								});
-								switch (animIndex)
-								{
-								case 0:
-									this.vaultcontstring = "anim@amb@carmeet@checkout_car@";
-									this.vaultcontstring2 = "smoke_male_c_base";
-									break;
-								case 1:
-									this.vaultcontstring = "anim@amb@carmeet@checkout_car@";
-									this.vaultcontstring2 = "smoke_male_c_base";
-									break;
-								case 2:
-									this.vaultcontstring = "anim@amb@carmeet@checkout_car@";
-									this.vaultcontstring2 = "male_g_idle_a";
-									break;
-								case 3:
-									this.vaultcontstring = "anim_heist@arcase_combined@";
-									this.vaultcontstring2 = "male@standing@_call@_idle_a";
-									break;
-								case 4:
-									this.vaultcontstring = "anim_heist@arcase_combined@";
-									this.vaultcontstring2 = "ped_male@_stand_withdrink@_01a@_idles_idle_b";
-									break;
-								case 5:
-									this.vaultcontstring = "anim@amb@carmeet@checkout_car@";
-									this.vaultcontstring2 = "male_g_idle_a";
-									break;
-								}
-								if (animIndex < 6)
-								{
-									this.tped.Task.PlayAnimation(this.vaultcontstring, this.vaultcontstring2, 1f, -1, AnimationFlags.Loop);
-								}
+								0,
+								8
+							});
+							switch (animIndex)
+							{
+							case 0:
+								this.vaultcontstring = "anim@amb@carmeet@checkout_car@";
+								this.vaultcontstring2 = "smoke_male_c_base";
+								break;
+							case 1:
+								this.vaultcontstring = "anim@amb@carmeet@checkout_car@";
+								this.vaultcontstring2 = "smoke_male_c_base";
+								break;
+							case 2:
+								this.vaultcontstring = "anim@amb@carmeet@checkout_car@";
+								this.vaultcontstring2 = "male_g_idle_a";
+								break;
+							case 3:
+								this.vaultcontstring = "anim_heist@arcase_combined@";
+								this.vaultcontstring2 = "male@standing@_call@_idle_a";
+								break;
+							case 4:
+								this.vaultcontstring = "anim_heist@arcase_combined@";
+								this.vaultcontstring2 = "ped_male@_stand_withdrink@_01a@_idles_idle_b";
+								break;
+							case 5:
+								this.vaultcontstring = "anim@amb@carmeet@checkout_car@";
+								this.vaultcontstring2 = "male_g_idle_a";
+								break;
+							}
+							if (animIndex < 6)
+							{
+								this.tped.Task.PlayAnimation(this.vaultcontstring, this.vaultcontstring2, 1f, -1, AnimationFlags.Loop);
 							}
 						}
 					}
-					if (!r)
+				}
+				if (!r)
+				{
+					if (modelname == "s_m_y_cop_01")
 					{
-						if (modelname == "s_m_y_cop_01")
+						Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
 						{
-							Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
-							{
-								this.tped,
-								0,
-								0,
-								0,
-								1
-							});
-							int torsoVariation = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, new InputArgument[]
-							{
-								0,
-								2
-							});
-							Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
-							{
-								this.tped,
-								3,
-								torsoVariation,
-								0,
-								1
-							});
-							this.coppeds.Add(this.tped);
-						}
+							this.tped,
+							0,
+							0,
+							0,
+							1
+						});
+						int torsoVariation = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, new InputArgument[]
+						{
+							0,
+							2
+						});
+						Function.Call(Hash.SET_PED_COMPONENT_VARIATION, new InputArgument[]
+						{
+							this.tped,
+							3,
+							torsoVariation,
+							0,
+							1
+						});
+						this.coppeds.Add(this.tped);
 					}
-					if (this.bad)
-					{
-						this.tped.RelationshipGroup = Game.GenerateHash(this.badrel);
-					}
+				}
+				if (this.bad)
+				{
+					this.tped.RelationshipGroup = Game.GenerateHash(this.badrel);
 				}
 			}
 		}
@@ -412,7 +406,7 @@ namespace OpenWorldInteriors
 			Game.DisableControlThisFrame(2, GTA.Control.Phone);
 			float posX = 0.5f;
 			float posY = 0.5f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -453,7 +447,7 @@ namespace OpenWorldInteriors
 		{
 			float posX = 0.63f;
 			float posY = 0.6f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -490,11 +484,11 @@ namespace OpenWorldInteriors
 			});
 		}
 
-		private void cayobar1(string textureDict, string textureName, Color colora)
+		private void cayobar1(string textureDict, string textureName, Color color)
 		{
 			float posX = 0.326f;
 			float posY = 0.358f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -502,7 +496,6 @@ namespace OpenWorldInteriors
 			float width = 0.24f;
 			float height = 0.07f;
 			float rotation = 0f;
-			Color color = colora;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, new InputArgument[]
 			{
 				textureDict
@@ -531,11 +524,11 @@ namespace OpenWorldInteriors
 			});
 		}
 
-		private void cayobar2(string textureDict, string textureName, Color colora)
+		private void cayobar2(string textureDict, string textureName, Color color)
 		{
 			float posX = 0.326f;
 			float posY = 0.428f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -543,7 +536,6 @@ namespace OpenWorldInteriors
 			float width = 0.24f;
 			float height = 0.07f;
 			float rotation = 0f;
-			Color color = colora;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, new InputArgument[]
 			{
 				textureDict
@@ -572,11 +564,11 @@ namespace OpenWorldInteriors
 			});
 		}
 
-		private void cayobar3(string textureDict, string textureName, Color colora)
+		private void cayobar3(string textureDict, string textureName, Color color)
 		{
 			float posX = 0.326f;
 			float posY = 0.498f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -584,7 +576,6 @@ namespace OpenWorldInteriors
 			float width = 0.24f;
 			float height = 0.07f;
 			float rotation = 0f;
-			Color color = colora;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, new InputArgument[]
 			{
 				textureDict
@@ -613,11 +604,11 @@ namespace OpenWorldInteriors
 			});
 		}
 
-		private void cayobar4(string textureDict, string textureName, Color colora)
+		private void cayobar4(string textureDict, string textureName, Color color)
 		{
 			float posX = 0.326f;
 			float posY = 0.568f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -625,7 +616,6 @@ namespace OpenWorldInteriors
 			float width = 0.24f;
 			float height = 0.07f;
 			float rotation = 0f;
-			Color color = colora;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, new InputArgument[]
 			{
 				textureDict
@@ -654,11 +644,11 @@ namespace OpenWorldInteriors
 			});
 		}
 
-		private void cayobar5(string textureDict, string textureName, Color colora)
+		private void cayobar5(string textureDict, string textureName, Color color)
 		{
 			float posX = 0.326f;
 			float posY = 0.638f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -666,7 +656,6 @@ namespace OpenWorldInteriors
 			float width = 0.24f;
 			float height = 0.07f;
 			float rotation = 0f;
-			Color color = colora;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, new InputArgument[]
 			{
 				textureDict
@@ -695,11 +684,11 @@ namespace OpenWorldInteriors
 			});
 		}
 
-		private void cayobar6(string textureDict, string textureName, Color colora)
+		private void cayobar6(string textureDict, string textureName, Color color)
 		{
 			float posX = 0.326f;
 			float posY = 0.708f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -707,7 +696,6 @@ namespace OpenWorldInteriors
 			float width = 0.24f;
 			float height = 0.07f;
 			float rotation = 0f;
-			Color color = colora;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, new InputArgument[]
 			{
 				textureDict
@@ -736,11 +724,11 @@ namespace OpenWorldInteriors
 			});
 		}
 
-		private void cayobar7(string textureDict, string textureName, Color colora)
+		private void cayobar7(string textureDict, string textureName, Color color)
 		{
 			float posX = 0.326f;
 			float posY = 0.778f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -748,7 +736,6 @@ namespace OpenWorldInteriors
 			float width = 0.24f;
 			float height = 0.07f;
 			float rotation = 0f;
-			Color color = colora;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, new InputArgument[]
 			{
 				textureDict
@@ -777,11 +764,11 @@ namespace OpenWorldInteriors
 			});
 		}
 
-		private void cayobar8(string textureDict, string textureName, Color colora)
+		private void cayobar8(string textureDict, string textureName, Color color)
 		{
 			float posX = 0.326f;
 			float posY = 0.848f;
-			Vector3 textureSize = Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
+			Function.Call<Vector3>(Hash.GET_TEXTURE_RESOLUTION, new InputArgument[]
 			{
 				textureDict,
 				textureName
@@ -789,7 +776,6 @@ namespace OpenWorldInteriors
 			float width = 0.24f;
 			float height = 0.07f;
 			float rotation = 0f;
-			Color color = colora;
 			if (Function.Call<bool>(Hash.HAS_STREAMED_TEXTURE_DICT_LOADED, new InputArgument[]
 			{
 				textureDict
