@@ -60,7 +60,7 @@ namespace OpenWorldInteriors
 				cashorgoldanimtable22 = "grab_cash";
 				cashorgoldanimtable21 = "anim@scripted@heist@ig1_table_grab@cash@male@";
 			}
-			cashtablelooting1index2 = 30;
+			tablestep = 30;
 		}
 
 		private void eqbag(bool on)

@@ -158,7 +158,7 @@ namespace OpenWorldInteriors
             {
                 World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(inpos.X, inpos.Y, inpos.Z - 1.0f), new Vector3(0f, 0f, 0f),
                     new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0.5f), System.Drawing.Color.FromArgb(30, 144, 255));
-                bool looting = dryerstep != -1 || cashtablelooting1index2 != -1 || trolleystep != -1 || drillstep != -1;
+                bool looting = dryerstep != -1 || tablestep != -1 || trolleystep != -1 || drillstep != -1;
                 if (canholdup && Function.Call<bool>(Hash.IS_PLAYER_FREE_AIMING_AT_ENTITY, Game.Player, tellerped))
                 {
                     tellerped.Task.HandsUp(-1);
@@ -268,7 +268,7 @@ namespace OpenWorldInteriors
                                 createtablelootingscene(cashprop1, cashb, "Cash");
                                 loottpos = cashprop1.Position;
                                 sarot = cashprop1.Rotation;
-                                playergrabcasht1 = lootscene(loottpos, sarot, cashorgoldanimtable21, "enter", "enter_bag", null, null);
+                                tablescene = lootscene(loottpos, sarot, cashorgoldanimtable21, "enter", "enter_bag", null, null);
                             }
                         }
                         if (propexist(vlp1) && Game.Player.Character.Position.DistanceTo(vlp1.Position) < 1.6f)
@@ -323,9 +323,9 @@ namespace OpenWorldInteriors
                             dryerstep = -1;
                         }
                     }
-                    if (cashtablelooting1index2 == 31)
+                    if (tablestep == 31)
                     {
-                        float phase = Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playergrabcasht1);
+                        float phase = Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, tablescene);
                         if (phase >= tablerangefloat2 && propexist(cashprop2))
                         {
                             cashprop2.Delete();
@@ -336,21 +336,21 @@ namespace OpenWorldInteriors
                             Function.Call(Hash.PLAY_SOUND_FRONTEND, -1, "PICK_UP", "HUD_FRONTEND_DEFAULT_SOUNDSET", 1);
                         }
                     }
-                    if (cashtablelooting1index2 != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playergrabcasht1) > 0.99f)
+                    if (tablestep != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, tablescene) > 0.99f)
                     {
-                        cashtablelooting1index2++;
-                        if (cashtablelooting1index2 == 31)
+                        tablestep++;
+                        if (tablestep == 31)
                         {
-                            playergrabcasht1 = lootscene(loottpos, sarot, cashorgoldanimtable21, "grab", "grab_bag", cashprop2, cashorgoldanimtable22);
+                            tablescene = lootscene(loottpos, sarot, cashorgoldanimtable21, "grab", "grab_bag", cashprop2, cashorgoldanimtable22);
                         }
-                        if (cashtablelooting1index2 == 32)
+                        if (tablestep == 32)
                         {
-                            playergrabcasht1 = lootscene(loottpos, sarot, cashorgoldanimtable21, "exit", "exit_bag", null, null);
+                            tablescene = lootscene(loottpos, sarot, cashorgoldanimtable21, "exit", "exit_bag", null, null);
                         }
-                        if (cashtablelooting1index2 == 33)
+                        if (tablestep == 33)
                         {
                             endloot();
-                            cashtablelooting1index2 = -1;
+                            tablestep = -1;
                         }
                     }
                     if (trolleystep != -1 && Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, trolleyscene) > 0.99f)
@@ -710,7 +710,7 @@ namespace OpenWorldInteriors
         string proanimi;
         string proanimi2;
         int ccsai = -1;
-        int cashtablelooting1index2 = -1;
+        int tablestep = -1;
         int tii = -1;
 
         bool deb = false;
@@ -751,7 +751,7 @@ namespace OpenWorldInteriors
         int hei = -1;
         string panimi2;
         int trolleyscene;
-        int playergrabcasht1;
+        int tablescene;
         int playergrabcashtrollyt2;
         int cashanimt1int;
         int cashanimt1index2 = -1;
