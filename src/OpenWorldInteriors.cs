@@ -150,7 +150,7 @@ namespace OpenWorldInteriors
                 canholdup = true;
                 paytime = 0;
                 coptime = 0;
-                totalchecker = Game.Player.Money;
+                moneyonentry = Game.Player.Money;
                 fade(true, 500);
                 state = interiortype;
             }
@@ -396,7 +396,7 @@ namespace OpenWorldInteriors
                         }
                     }
                 }
-                takeint = Game.Player.Money - totalchecker;
+                takeint = Game.Player.Money - moneyonentry;
                 if (takeint > 0)
                 {
                     TakeDrawSpriteCustom();
@@ -744,7 +744,7 @@ namespace OpenWorldInteriors
         int tem3;
         int millinttake;
         string colorcash;
-        int totalchecker;
+        int moneyonentry;
         int totaltimechecker;
         Ped sped;
         Prop lapt;
